@@ -7,7 +7,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace Tez
 {
     /// <summary>
-    /// The counters are static and shared by every run. Nothing shown resets them.
+    /// The counters are static and shared by every run. Form1_Load sets them back to zero.
     /// </summary>
     public class Form1Log
     {
@@ -59,8 +59,8 @@ namespace Tez
             double mean = Form1IndependentVariables.demand1Mean;
             double stdev = Form1IndependentVariables.demand1Stdev;
             double rn = NormalDistributionForm1.GenerateRandomNumber(mean, stdev);
-            // Convert.ToInt32 rounds half to even, so 2.5 becomes 2 and 3.5 becomes 4. A normal
-            // draw can be negative, so the demand can be negative too, and a draw outside the int
+            // Convert.ToInt32 rounds half to even, so 2.5 becomes 2 and 3.5 becomes 4. Negative
+            // draws are raised to 0, so the demand is never negative, and a draw outside the int
             // range throws OverflowException.
             int demandAmount = Convert.ToInt32(rn);
             return demandAmount;
@@ -86,8 +86,8 @@ namespace Tez
     }
 
     /// <summary>
-    /// Settings taken from the interface. They are shared static state for the whole run, so a
-    /// second run inherits whatever the first left in the lists and counters unless they are reset.
+    /// Settings taken from the interface. They are shared static state for the whole run;
+    /// Form1_Load empties the lists, so each window starts its own history.
     /// </summary>
     public class Form1IndependentVariables // akislarda bagimli olmayan arayuzden ayarlanip sonradan hic degismeyecek degerler.
     {
@@ -348,8 +348,8 @@ namespace Tez
             // goods are received 3 days later. orderQuantity and orderLeadTime are parallel lists
             // and must always be appended and removed together at the same index.
             this.orderLeadTime.Add(this.leadTime + 1); // bugun order verdigimiz icin, lead time 2'se 3 gun sonra kabul ederiz
-            // Returns the truncated daily average, not the quantity added to orderQuantity.
-            return previousDemandAverage;
+            // Returns the quantity added to orderQuantity, as Supplier.order does.
+            return previousDemandAverage * orderFrequency;
         }
     }
 
@@ -501,6 +501,8 @@ namespace Tez
                 // Scales the standard normal value to the requested mean and standard deviation.
                 // With mean 20, sd 5 and nn = -0.4, the result is 18.
                 nn = mean + (nn * sd);
+                // Negative draws are raised to 0, as Distribution.Normal does.
+                if (nn <= 0) nn = 0;
                 return nn;
             }
         }

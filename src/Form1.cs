@@ -124,6 +124,17 @@ namespace Tez
             Form1IndependentVariables.probabilityCustomerType3 = 0.25;
             // Number of rounds a waiting customer stays away before returning as demand.
             Form1IndependentVariables.backlogLag = 3;
+            // Each window starts from empty histories and zero counts.
+            Form1IndependentVariables.previousDemand1.Clear();
+            Form1IndependentVariables.previousDemand2.Clear();
+            Form1IndependentVariables.previousDemand3.Clear();
+            Form1IndependentVariables.previousOrders1.Clear();
+            Form1IndependentVariables.previousOrders2.Clear();
+            Form1IndependentVariables.previousOrders3.Clear();
+            Form1Log.satisfied1Customers = Form1Log.satisfied2Customers = Form1Log.satisfied3Customers = 0;
+            Form1Log.quit1Customers = Form1Log.quit2Customers = Form1Log.quit3Customers = 0;
+            Form1Log.wait1Customers = Form1Log.wait2Customers = Form1Log.wait3Customers = 0;
+            Form1Log.replace1Customers = Form1Log.replace2Customers = Form1Log.replace3Customers = 0;
             // Warm-up: 30 past rounds of demand are drawn to seed the rolling histories before
             // round 0.
             for (int i = 0; i < 30; i++)
@@ -233,9 +244,9 @@ namespace Tez
             }
 
             // Each click counts every pending lead time down by one before deliveries are checked.
-            // An order placed this round with lead time L therefore arrives in round r + L - 1.
-            // Lead time 1 arrives the same round; lead time 3 placed in round 3 arrives in round
-            // 5.
+            // An order placed in round r is queued with lead time L + 1, so it arrives in round
+            // r + L. Lead time 1 arrives the next round; lead time 3 placed in round 3 arrives in
+            // round 6.
             for (int i = 0; i < externalSupplier1.orderLeadTime.Count; i++)
                 externalSupplier1.orderLeadTime[i]--;
             for (int i = 0; i < externalSupplier2.orderLeadTime.Count; i++)
@@ -354,7 +365,7 @@ namespace Tez
             }
 
             // Same countdown-then-deliver order as for external suppliers. A supplier with lead
-            // time 1 fills the retailer's shelf within the same click.
+            // time 1 fills the retailer's shelf in the next click.
             for (int i = 0; i < supplier1.orderLeadTime.Count; i++)
                 supplier1.orderLeadTime[i]--;
             for (int i = 0; i < supplier2.orderLeadTime.Count; i++)

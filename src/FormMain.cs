@@ -64,15 +64,18 @@ namespace Tez
             mainMenu.MenuItems.Add(help);
 
             System.Windows.Forms.MenuItem fileNew = new System.Windows.Forms.MenuItem("New Simulation");
+            System.Windows.Forms.MenuItem fileRound = new System.Windows.Forms.MenuItem("Round Simulation");
             System.Windows.Forms.MenuItem fileExit = new System.Windows.Forms.MenuItem("Exit");
             System.Windows.Forms.MenuItem helpAbout = new System.Windows.Forms.MenuItem("About");
             System.Windows.Forms.MenuItem helpReadMe = new System.Windows.Forms.MenuItem("Read Me");
             file.MenuItems.Add(fileNew);
+            file.MenuItems.Add(fileRound);
             file.MenuItems.Add(fileExit);
             help.MenuItems.Add(helpReadMe);
             help.MenuItems.Add(helpAbout);
 
             fileNew.Click += new System.EventHandler(this.MenuFileNewClick);
+            fileRound.Click += new System.EventHandler(this.MenuFileRoundClick);
             fileExit.Click += new System.EventHandler(this.MenuFileExitClick);
             helpAbout.Click += new System.EventHandler(this.MenuHelpAboutClick);
             helpReadMe.Click += new System.EventHandler(this.MenuHelpReadMeClick);
@@ -90,6 +93,15 @@ namespace Tez
             simulationForm.StartSimulationEvent += new FormSimulation.StartSimulationEventHandler(HandleEvent);
             simulationForm.Show();
            
+        }
+
+        /// <summary>
+        /// Each click opens a new Form1, which plays one round per click of its Round button.
+        /// </summary>
+        protected void MenuFileRoundClick(Object sender, EventArgs e)
+        {
+            Form1 roundForm = new Form1();
+            roundForm.Show();
         }
 
         /// <summary>
@@ -170,6 +182,10 @@ namespace Tez
             excelWorksheet2.Cells[31, 1] = "Percent Satisfaction for Product 3:";
 
             // Rows 49 to 51 hold the satisfaction rates computed from masterCustomerLog2.
+            excelWorksheet.Cells[49, 1] = "Percent Satisfaction 2 for Product 1:";
+            excelWorksheet.Cells[50, 1] = "Percent Satisfaction 2 for Product 2:";
+            excelWorksheet.Cells[51, 1] = "Percent Satisfaction 2 for Product 3:";
+
             excelWorksheet2.Cells[49, 1] = "Percent Satisfaction 2 for Product 1:";
             excelWorksheet2.Cells[50, 1] = "Percent Satisfaction 2 for Product 2:";
             excelWorksheet2.Cells[51, 1] = "Percent Satisfaction 2 for Product 3:";
@@ -212,9 +228,9 @@ namespace Tez
                 double VMI_customer_GYMRE3_2 = 0;
                 double VMI_customer_GYMNE3_2 = 0;
 
-                // This sums rounds 1 through maximumRounds - 1; round index 0 is not read. The
-                // totals are rebuilt from zero for every replication.
-                for (int t = 1; t < IndependentVariables.maximumRounds; t++)
+                // This sums rounds 1 through maximumRounds; round index 0 is not read. The totals
+                // are rebuilt from zero for every replication.
+                for (int t = 1; t <= IndependentVariables.maximumRounds; t++)
                 {
                     // Index 0 in the last dimension is summed as the GYMRE count. Indices 1 to 3
                     // are summed separately, in the inner loop, as the GYMNE count.

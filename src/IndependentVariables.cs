@@ -30,8 +30,7 @@ namespace Tez
         public static double demand3StdDev;
 
         /// <summary>
-        /// Must be set before LogRMI or LogVMI is first used, because their array sizes are fixed
-        /// from it at that moment.
+        /// Must be set before LogRMI.Clear and LogVMI.Clear, which size their arrays from it.
         /// </summary>
         public static int maximumRounds;
 

@@ -3,9 +3,8 @@ namespace Tez
     public class LogRMI
     {
         /// <summary>
-        /// Sized once, when LogRMI is first touched, so maximumRounds must already be set by then.
-        /// Later changes do not resize the arrays. The round index runs 0..maximumRounds, and the
-        /// type index 1..3 leaves slot 0 unused.
+        /// Sized again by every Clear from the current maximumRounds. The round index runs
+        /// 0..maximumRounds, and the type index 1..3 leaves slot 0 unused.
         /// </summary>
         public static int[,,] masterCustomerLog = new int[IndependentVariables.maximumRounds + 1, 4, 4];
         public static int[,] masterRetailerOrderLog = new int[IndependentVariables.maximumRounds + 1, 4];
@@ -48,8 +47,13 @@ namespace Tez
         /// </summary>
         public static void Clear()
         {
-            // The bound must match the array size above, maximumRounds + 1; a larger maximumRounds
-            // set after the arrays were built would run past their end.
+            // The arrays are sized afresh, so a larger maximumRounds fits and masterCustomerLog2
+            // starts from zero too.
+            masterCustomerLog = new int[IndependentVariables.maximumRounds + 1, 4, 4];
+            masterRetailerOrderLog = new int[IndependentVariables.maximumRounds + 1, 4];
+            masterSupplierOrderLog = new int[IndependentVariables.maximumRounds + 1, 4];
+            masterDemandLog = new int[IndependentVariables.maximumRounds + 1, 4];
+            masterCustomerLog2 = new int[IndependentVariables.maximumRounds + 1, 4, 4];
             for (int n = 0; n < IndependentVariables.maximumRounds + 1; n++)
             {
                 for (int w = 0; w < 4; w++)

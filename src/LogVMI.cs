@@ -3,8 +3,8 @@ namespace Tez
     public class LogVMI
     {
         /// <summary>
-        /// Built when LogVMI is first touched, so maximumRounds must be set before then. The layout
-        /// mirrors LogRMI so both policies can be compared cell by cell.
+        /// Sized again by every Clear from the current maximumRounds. The layout mirrors LogRMI so
+        /// both policies can be compared cell by cell.
         /// </summary>
         public static int[,,] masterCustomerLog = new int[IndependentVariables.maximumRounds + 1, 4, 4];
         public static int[,] masterRetailerOrderLog = new int[IndependentVariables.maximumRounds + 1, 4];
@@ -46,7 +46,13 @@ namespace Tez
         /// </summary>
         public static void Clear()
         {
-            // The bound must match the array size, maximumRounds + 1.
+            // The arrays are sized afresh, so a larger maximumRounds fits and masterCustomerLog2
+            // starts from zero too.
+            masterCustomerLog = new int[IndependentVariables.maximumRounds + 1, 4, 4];
+            masterRetailerOrderLog = new int[IndependentVariables.maximumRounds + 1, 4];
+            masterSupplierOrderLog = new int[IndependentVariables.maximumRounds + 1, 4];
+            masterDemandLog = new int[IndependentVariables.maximumRounds + 1, 4];
+            masterCustomerLog2 = new int[IndependentVariables.maximumRounds + 1, 4, 4];
             for (int n = 0; n < IndependentVariables.maximumRounds + 1; n++)
             {
                 for (int w = 0; w < 4; w++)
