@@ -32,9 +32,16 @@ namespace Tez.Tests
             FormSimulation simulationForm = new FormSimulation();
             simulationForm.StartSimulationEvent += new FormSimulation.StartSimulationEventHandler(main.HandleEvent);
             simulationForm.Show();
-            // One round, edited in the grid as a user would: the last round must be counted.
+            // One round of fixed demand, edited in the grid as a user would: the last round must
+            // be counted.
             DataGridView grid = (DataGridView)simulationForm.Controls.Find("dataGridViewSettings", true)[0];
-            grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "maximumRounds").Cells[1].Value = "1";
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if ((string)row.Cells[0].Value == "maximumRounds")
+                    row.Cells[1].Value = "1";
+                if (((string)row.Cells[0].Value).EndsWith("StdDev"))
+                    row.Cells[1].Value = "0";
+            }
 
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
