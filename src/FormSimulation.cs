@@ -369,9 +369,7 @@ namespace Tez
                     }
                     else
                     {
-                        for (int i = 0; i < 30; i++)
-                            quantity1 += demand1Previous[i];
-                        quantity1 = quantity1 / 30 * supplier1.orderFrequency - retailer.inventory1;
+                        quantity1 = demand1Previous.Sum() / 30 * supplier1.orderFrequency - retailer.inventory1;
                         if (quantity1 > 0)
                         {
                             supplier1.order(quantity1);
@@ -407,9 +405,7 @@ namespace Tez
                     }
                     else
                     {
-                        for (int i = 0; i < 30; i++)
-                            quantity2 += demand2Previous[i];
-                        quantity2 = quantity2 / 30 * supplier2.orderFrequency - retailer.inventory2;
+                        quantity2 = demand2Previous.Sum() / 30 * supplier2.orderFrequency - retailer.inventory2;
                         if (quantity2 > 0)
                         {
                             supplier2.order(quantity2);
@@ -445,9 +441,7 @@ namespace Tez
                     }
                     else
                     {
-                        for (int i = 0; i < 30; i++)
-                            quantity3 += demand3Previous[i];
-                        quantity3 = quantity3 / 30 * supplier3.orderFrequency - retailer.inventory3;
+                        quantity3 = demand3Previous.Sum() / 30 * supplier3.orderFrequency - retailer.inventory3;
                         if (quantity3 > 0)
                         {
                             supplier3.order(quantity3);
