@@ -10,7 +10,8 @@ namespace Tez
 
             public static double GenerateValue(double mean, double stdDev)
             {
-                double u1 = rnd.NextDouble();
+                // 1 - NextDouble lies in (0, 1], so Log never sees 0.
+                double u1 = 1.0 - rnd.NextDouble();
                 double u2 = rnd.NextDouble();
 
                 // Box–Muller transform: two uniform draws give one standard normal value.

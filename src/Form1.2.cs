@@ -492,11 +492,10 @@ namespace Tez
             double ub;
             while (true)
             {
-                ua = rand.NextDouble();
+                ua = 1.0 - rand.NextDouble();
                 ub = rand.NextDouble();
                 // Box-Muller transform: two uniform draws give one standard normal value.
-                // NextDouble can return 0, and Log(0) is negative infinity, so the result can in
-                // rare cases be infinite. The loop always returns on its first pass.
+                // ua lies in (0, 1], so Log never sees 0. The loop always returns on its first pass.
                 var nn = (Math.Sqrt(-2.0 * Math.Log(ua, Math.E)) * Math.Cos(2.0 * Math.PI * ub));
                 // Scales the standard normal value to the requested mean and standard deviation.
                 // With mean 20, sd 5 and nn = -0.4, the result is 18.
