@@ -683,7 +683,7 @@ namespace Tez
             }
             // Demand shown here includes returning customers; the count of returners is in
             // brackets.
-            text += "\nround " + labelCurrentRoundForm1.Text.ToString() + ":\n" + "demand1: " + demand1 + "(" + backlogged1.ToString() + ")" +
+            text += "\nround " + labelCurrentRoundForm1.Text + ":\n" + "demand1: " + demand1 + "(" + backlogged1.ToString() + ")" +
                 " -- demand2: " + demand2 + "(" + backlogged2.ToString() + ")" + " -- demand3: " + demand3 + "(" + backlogged3.ToString() + ")" + "\n";
             text += "backlogged demand: ";
             // Lists the item type of every customer still waiting, one per entry.
